@@ -150,6 +150,7 @@ public class Store : MonoBehaviour {
 		iTween.MoveTo(achiev.gameObject, iTween.Hash("y", _achpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo(brsh.gameObject, iTween.Hash("y", _brshpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
 						#endregion
+		checkLocks ();
 		onTimeclick = false;
 	}
 
@@ -241,13 +242,13 @@ public class Store : MonoBehaviour {
 		if(PlayerPrefs.GetString(gameEnum.NoAds) == "true")
 		{
 			isnoads = true;
-			iTween.FadeTo(GameObject.Find("noads").gameObject, iTween.Hash("alpha", 0f, "time", 1f, "dealy", 0.01f, "easetype", "easeOutExpo"));
+			iTween.FadeTo(GameObject.Find("Noads").gameObject, iTween.Hash("alpha", 0f, "time", 1f, "dealy", 0.01f, "easetype", "easeOutExpo"));
 			
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 10)
 		{
-			iTween.FadeTo(GameObject.Find("trucks").gameObject, iTween.Hash("alpha", 0f, "time", 1f, "dealy", 0.01f, "easetype", "easeOutExpo"));
+			iTween.FadeTo(GameObject.Find("levels").gameObject, iTween.Hash("alpha", 0f, "time", 1f, "dealy", 0.01f, "easetype", "easeOutExpo"));
 			islevelsunlocked = true;
 		}
 		
@@ -256,7 +257,7 @@ public class Store : MonoBehaviour {
 		   PlayerPrefs.GetString(gameEnum.Truck4UnLocked) == "true" &&
 		   PlayerPrefs.GetString(gameEnum.Truck5UnLocked) == "true")
 		{
-			iTween.FadeTo(GameObject.Find("levels").gameObject, iTween.Hash("alpha", 0f, "time", 1f, "dealy", 0.01f, "easetype", "easeOutExpo"));
+			iTween.FadeTo(GameObject.Find("trucks").gameObject, iTween.Hash("alpha", 0f, "time", 1f, "dealy", 0.01f, "easetype", "easeOutExpo"));
 			isbussunloak = true;
 		}
 	}

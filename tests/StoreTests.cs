@@ -52,4 +52,14 @@ public class StoreTests
 		Assert.Null (Application.openedURL);
 		Assert.Null (GoogleIAB.askedSku);
 	}
+
+	[Fact]
+	public void WhatWasBoughtFadesOut ()
+	{
+		Example.Open ("NoAds=true", "LevelsUnlocked=10", "Truck2UnLocked=true", "Truck3UnLocked=true", "Truck4UnLocked=true", "Truck5UnLocked=true");
+		foreach (string button in new[] { "Noads", "levels", "trucks" })
+			Assert.Equal (0f, GameObject.Find (button).guiTexture.color.a);
+		Example.Open ("Truck5UnLocked=false");
+		Assert.Equal (1f, GameObject.Find ("trucks").guiTexture.color.a);
+	}
 }
