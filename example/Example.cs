@@ -16,7 +16,7 @@ public static class Example
 		Screen.width = 1280;
 		Screen.height = 720;
 		foreach (string arg in args) {
-			string[] pair = arg.Split ('=');
+			string[] pair = arg.Split ('=', 2);
 			if (pair.Length == 2) {
 				PlayerPrefs.SetString (pair[0], pair[1]);
 			} else {
@@ -58,10 +58,11 @@ public static class Example
 		string line;
 		while ((line = Console.ReadLine ()) != null) {
 			string[] xy = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
-			if (xy.Length != 2)
+			float x, y;
+			if (xy.Length != 2 || !float.TryParse (xy[0], out x) || !float.TryParse (xy[1], out y))
 				continue;
 			Console.WriteLine ("click at " + line);
-			Click (store, float.Parse (xy[0]), float.Parse (xy[1]));
+			Click (store, x, y);
 		}
 	}
 }
