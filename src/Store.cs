@@ -28,7 +28,7 @@ public class Store : MonoBehaviour {
 	private int nextlevel;
 	private bool isnoads = false;
 	private bool islevelsunlocked = false;
-	private bool isbussunloak = false;
+	private bool istrucksunlocked = false;
 	private bool onTimeclick;
 	private bool mgamesclicked;
 
@@ -43,7 +43,7 @@ public class Store : MonoBehaviour {
 	Vector3 _homepos = new Vector3 (0.02f, 0.07f, 1);
 	Vector3 _mgamespos = new Vector3 (0.77f, 0.07f, 1);
 	Vector3 _titlePos = new Vector3 (0.12f, 0.6f, 1);
-	Vector3 _lvlconboxpos = new Vector3 (0.01f, 0.079f, 1);
+	Vector3 _lvlcomboxpos = new Vector3 (0.01f, 0.079f, 1);
 	Vector3 _nextpos = new Vector3 (0.44f, 0.075f, 1);
 	Vector3 _fbpos = new Vector3 (0.15f, 0.06f, 1);
 	Vector3 _lvltxtpos = new Vector3 (0.06f, 0.75f, 1);
@@ -142,7 +142,7 @@ public class Store : MonoBehaviour {
 
 		//------show UI---------
 		iTween.FadeTo(background.gameObject, iTween.Hash("alpha", 1, "time", .5, "delay", 0, "easetype", "easeincubic"));
-		iTween.MoveTo(lvlcombox.gameObject, iTween.Hash("y", _lvlconboxpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo(lvlcombox.gameObject, iTween.Hash("y", _lvlcomboxpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo(fb.gameObject, iTween.Hash("y", _fbpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo(lvltext.gameObject, iTween.Hash("y", _lvltxtpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo(lboard.gameObject, iTween.Hash("y", _lboardpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
@@ -213,7 +213,7 @@ public class Store : MonoBehaviour {
 			print("noads");
 			GoogleIAB.purchaseProduct(IGamesInApps.Instance.allSkus[1]);
 
-			if (!onTimeclick && !isbussunloak)
+			if (!onTimeclick && !istrucksunlocked)
 			{
 				onTimeclick = true;
 			}
@@ -258,7 +258,7 @@ public class Store : MonoBehaviour {
 		   PlayerPrefs.GetString(gameEnum.Truck5UnLocked) == "true")
 		{
 			iTween.FadeTo(GameObject.Find("trucks").gameObject, iTween.Hash("alpha", 0f, "time", 1f, "dealy", 0.01f, "easetype", "easeOutExpo"));
-			isbussunloak = true;
+			istrucksunlocked = true;
 		}
 	}
 
