@@ -59,39 +59,39 @@ public class Store : MonoBehaviour {
 						#region button calculations for 1280x720
 
 		lvlcomtext = GameObject.Find ("lvltext").guiTexture;
-		buttoncalculations (lvlcomtext.gameObject.guiTexture.pixelInset.width, lvlcomtext.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+		buttoncalculations (lvlcomtext.pixelInset.width, lvlcomtext.pixelInset.height, 1280f, 480f);
 		lvlcomtext.pixelInset = new Rect (0, 0, Screen.width / ydashval, Screen.width / zval);
 		
 		noads = GameObject.Find ("Noads").guiTexture;
-		buttoncalculations (noads.gameObject.guiTexture.pixelInset.width, noads.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+		buttoncalculations (noads.pixelInset.width, noads.pixelInset.height, 1280f, 480f);
 		noads.pixelInset = new Rect (0, 0, Screen.width / ydashval, Screen.width / zval);
 		
 		trucks = GameObject.Find ("trucks").guiTexture;
-		buttoncalculations (trucks.gameObject.guiTexture.pixelInset.width, trucks.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+		buttoncalculations (trucks.pixelInset.width, trucks.pixelInset.height, 1280f, 480f);
 		trucks.pixelInset = new Rect (0, 0, Screen.width / ydashval, Screen.width / zval);
 		
 		levels = GameObject.Find ("levels").guiTexture;
-		buttoncalculations (levels.gameObject.guiTexture.pixelInset.width, levels.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+		buttoncalculations (levels.pixelInset.width, levels.pixelInset.height, 1280f, 480f);
 		levels.pixelInset = new Rect (0, 0, Screen.width / ydashval, Screen.width / zval);
 		
 		lockTex1 = GameObject.Find ("lock1").guiTexture;
-		buttoncalculations (lockTex1.gameObject.guiTexture.pixelInset.width, lockTex1.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+		buttoncalculations (lockTex1.pixelInset.width, lockTex1.pixelInset.height, 1280f, 480f);
 		lockTex1.pixelInset = new Rect(0,0,Screen.width / ydashval, Screen.width / zval);
 		
 		lockTex2 = GameObject.Find("lock2").guiTexture;
-		buttoncalculations (lockTex2.gameObject.guiTexture.pixelInset.width, lockTex2.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+		buttoncalculations (lockTex2.pixelInset.width, lockTex2.pixelInset.height, 1280f, 480f);
 		lockTex2.pixelInset = new Rect(0,0,Screen.width / ydashval, Screen.width / zval);
 		
 		lockTex3 = GameObject.Find("lock3").guiTexture;
-		buttoncalculations (lockTex3.gameObject.guiTexture.pixelInset.width, lockTex3.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+		buttoncalculations (lockTex3.pixelInset.width, lockTex3.pixelInset.height, 1280f, 480f);
 		lockTex3.pixelInset = new Rect(0,0,Screen.width / ydashval, Screen.width / zval);
 		
 		home = GameObject.Find ("home").guiTexture;
-		buttoncalculations (home.gameObject.guiTexture.pixelInset.width, home.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+		buttoncalculations (home.pixelInset.width, home.pixelInset.height, 1280f, 480f);
 		home.pixelInset = new Rect (0, 0, Screen.width / ydashval, Screen.width / zval);
 
 		mgames = GameObject.Find ("mgames").guiTexture;
-		buttoncalculations (mgames.gameObject.guiTexture.pixelInset.width, mgames.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+		buttoncalculations (mgames.pixelInset.width, mgames.pixelInset.height, 1280f, 480f);
 		mgames.pixelInset = new Rect (0, 0, Screen.width / ydashval, Screen.width / zval);
 		#endregion
 
@@ -157,7 +157,7 @@ public class Store : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonDown (0))
 		{
-			MovementControl ((Vector2)Input.mousePosition);
+			MovementControl (Input.mousePosition);
 		}
 	}
 
@@ -242,13 +242,13 @@ public class Store : MonoBehaviour {
 		if(PlayerPrefs.GetString(gameEnum.NoAds) == "true")
 		{
 			isnoads = true;
-			iTween.FadeTo(GameObject.Find("Noads").gameObject, iTween.Hash("alpha", 0f, "time", 1f, "dealy", 0.01f, "easetype", "easeOutExpo"));
+			iTween.FadeTo(GameObject.Find("Noads"), iTween.Hash("alpha", 0f, "time", 1f, "dealy", 0.01f, "easetype", "easeOutExpo"));
 			
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 10)
 		{
-			iTween.FadeTo(GameObject.Find("levels").gameObject, iTween.Hash("alpha", 0f, "time", 1f, "dealy", 0.01f, "easetype", "easeOutExpo"));
+			iTween.FadeTo(GameObject.Find("levels"), iTween.Hash("alpha", 0f, "time", 1f, "dealy", 0.01f, "easetype", "easeOutExpo"));
 			islevelsunlocked = true;
 		}
 		
@@ -257,7 +257,7 @@ public class Store : MonoBehaviour {
 		   PlayerPrefs.GetString(gameEnum.Truck4UnLocked) == "true" &&
 		   PlayerPrefs.GetString(gameEnum.Truck5UnLocked) == "true")
 		{
-			iTween.FadeTo(GameObject.Find("trucks").gameObject, iTween.Hash("alpha", 0f, "time", 1f, "dealy", 0.01f, "easetype", "easeOutExpo"));
+			iTween.FadeTo(GameObject.Find("trucks"), iTween.Hash("alpha", 0f, "time", 1f, "dealy", 0.01f, "easetype", "easeOutExpo"));
 			istrucksunlocked = true;
 		}
 	}

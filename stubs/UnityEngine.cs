@@ -59,8 +59,6 @@ namespace UnityEngine
 			guiTexture = new GUITexture { gameObject = this };
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		public static GameObject Find (string name)
 		{
 			GameObject found;
